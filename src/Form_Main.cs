@@ -67,7 +67,14 @@ namespace WPADChecker {
         /// </summary>
         public void Get(string uri, bool use_proxy) {
 
-            HttpWebRequest wr = (HttpWebRequest)WebRequest.Create(uri);
+            HttpWebRequest wr;
+            try {
+                wr = (HttpWebRequest)WebRequest.Create(uri);
+            } catch(Exception ex) {
+                // A malformed or non-HTTP address is reported like a failed request.
+                TB_OUT.Text = ex.Message;
+                return;
+            }
 
             if(!use_proxy) {
                 // A null Proxy sends the request directly, ignoring the system proxy settings.
@@ -160,11 +167,18 @@ namespace WPADChecker {
             string return_out = null;
             Uri ur;
             if (Uri.TryCreate(url, UriKind.Absolute, out ur)) {
-                var request = WebRequest.Create(ur);
+                WebRequest request;
+                try {
+                    request = WebRequest.Create(ur);
+                } catch(NotSupportedException) {
+                    // An address such as "host:8080/page" parses with "host" as its scheme.
+                    return "It is not valid URL to check";
+                }
                 string ProxyUrl = Proxy.GetProxyForUrlUsingPac(url, pac);
                 if (ProxyUrl != null){
                     return_out = "Found Proxy: " + ProxyUrl + Environment.NewLine;
-                    request.Proxy = new WebProxy(ProxyUrl);
+                    // WinHTTP lists several proxies as "a:1;b:2"; the first is the one tried first.
+                    request.Proxy = new WebProxy(ProxyUrl.Split(';')[0]);
                 }else{
                     // return_out is null here, and appending to null gives just the appended text.
                     return_out += "Proxy Not Found." + Environment.NewLine + "The URL will be received directly." + Environment.NewLine;

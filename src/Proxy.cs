@@ -29,12 +29,14 @@ namespace WPADChecker {
                 DestinationUrl,
                 ref options,
                 ref proxyInfo);
+            // The error is read first, since closing the session can overwrite it.
+            int error = Win32Api.GetLastError();
             // The session is closed before the result is checked, so it is released on both paths.
             Win32Api.WinHttpCloseHandle(sessionHandle);
             if (result)
                 return proxyInfo.lpszProxy;
 
-            Console.WriteLine("Error: {0}", Win32Api.GetLastError());
+            Console.WriteLine("Error: {0}", error);
             return null;
         }
 

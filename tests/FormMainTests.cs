@@ -60,6 +60,8 @@ namespace WPADChecker.Tests {
         private const string Pac = "function FindProxyForURL(url, host) {\n"
             + "    if (dnsDomainIs(host, \".corp.wpadchecker.test\"))\n"
             + "        return \"PROXY proxy.wpadchecker.test:3128; DIRECT\";\n"
+            + "    if (dnsDomainIs(host, \".lab.wpadchecker.test\"))\n"
+            + "        return \"PROXY proxy.wpadchecker.test:3128; PROXY backup.wpadchecker.test:3128\";\n"
             + "    return \"DIRECT\";\n"
             + "}\n";
 
@@ -132,6 +134,7 @@ namespace WPADChecker.Tests {
                 Assert.Equal("URL is empty.", Find<TextBox>(form, "TB_Check_Result").Text);
             }
             Assert.Equal("It is not valid URL to check", Form_Main.check_url("www.example.test/page", "http://localhost/wpad.dat"));
+            Assert.Equal("It is not valid URL to check", Form_Main.check_url("www.example.test:8080/page", "http://localhost/wpad.dat"));
         }
 
         [Fact]
@@ -193,6 +196,10 @@ namespace WPADChecker.Tests {
                 url.Text = "http://intranet.corp.wpadchecker.test/";
                 Click(form, "B_Check_DNS");
                 Assert.Equal("Found Proxy: proxy.wpadchecker.test:3128" + Environment.NewLine, result.Text);
+
+                url.Text = "http://build.lab.wpadchecker.test/";
+                Click(form, "B_Check_DNS");
+                Assert.Equal("Found Proxy: proxy.wpadchecker.test:3128;backup.wpadchecker.test:3128" + Environment.NewLine, result.Text);
 
                 url.Text = "http://www.example.test/";
                 Click(form, "B_Check_DNS");
